@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using btindex;
 
 /// <summary>
 /// Root of a breakable car: sorts child parts into damage zones, hangs from the crane, deals and

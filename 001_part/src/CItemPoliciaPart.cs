@@ -1,5 +1,4 @@
 using UnityEngine;
-using btindex;
 
 /// <summary>
 /// Child part component that passes damage, collisions and physics restarts to the root car.

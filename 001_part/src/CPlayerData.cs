@@ -205,6 +205,29 @@ public class CPlayerLevel
 	}
 }
 
+public class CPlayerChapter
+{
+	public int iCompleteLevels = 0;
+	public int iBestScore = 0;
+	public List<CPlayerLevel> Levels = new List<CPlayerLevel>();
+	
+	/// <summary>
+	/// A chapter holds ten levels: the menu shows Levels[0..9] and NextLevel stops at index 9.
+	/// </summary>
+	public void Create()
+	{
+		iCompleteLevels = 0;
+		iBestScore = 0;
+		Levels.Clear();
+		for (int i = 0; i < 10; i++)
+		{
+			CPlayerLevel l = new CPlayerLevel();
+			l.Create();
+			Levels.Add(l);
+		}
+	}
+}
+
 public class CPlayerProfile
 {
 	public int iProfile = 0;

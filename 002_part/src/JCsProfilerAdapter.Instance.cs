@@ -1,0 +1,4 @@
+public partial class JCsProfilerAdapter
+{
+	static object profilerInstance;
+}
