@@ -58,7 +58,7 @@ public static class CBlankLevel
 		score.AddComponent<TextMesh>();
 		score.AddComponent<MeshRenderer>();
 		Resources.Put("Other/score", score);
-		foreach (string fx in new string[] { "FX/MagnetSparks", "FX/Explosion", "FX/cloudBurn", "FX/cloudBurnDark", "FX/Dust", "FX/Hit_Light", "FX/Destroy_Light", "FX/Hit_Medium", "FX/Destroy_Medium", "FX/Hit_Heavy", "FX/Destroy_Heavy", "FX/taxiBody", "FX/taxiF", "FX/taxiB" })
+		foreach (string fx in new string[] { "FX/MagnetSparks", "FX/Explosion", "FX/freezeExplosion", "FX/cloudBurn", "FX/cloudBurnDark", "FX/Dust", "FX/Hit_Light", "FX/Destroy_Light", "FX/Hit_Dark", "FX/Destroy_Dark", "FX/taxiBody", "FX/taxiF", "FX/taxiB" })
 		{
 			Resources.Put(fx, new GameObject(fx));
 		}

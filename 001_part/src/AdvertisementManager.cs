@@ -21,7 +21,7 @@ public static class AdvertisementManager {
         // Static field on UnityPlayer that holds the running Activity.
         System.IntPtr fieldCurrentActivity = AndroidJNI.GetStaticFieldID(classUnityPlayer, "currentActivity", "Landroid/app/Activity;");
         System.IntPtr objectCurrentActivity = AndroidJNI.GetStaticObjectField(classUnityPlayer, fieldCurrentActivity);
-        System.IntPtr classAdvActivity = AndroidJNI.FindClass("com/welredex/Destructis/AdmobTestActivity");
+        System.IntPtr classAdvActivity = AndroidJNI.FindClass("com/welredex/Destructis/AdMobTestActivity");
         // "()V" means no arguments and a void return.
         System.IntPtr methodShow = AndroidJNI.GetMethodID(classAdvActivity, "EnableAds", "()V");
         // If the running activity is another class, nothing is called and IsAdvVisible keeps its

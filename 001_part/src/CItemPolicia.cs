@@ -883,7 +883,7 @@ public class CItemPolicia : CItemBase
 		if( listHood.Count == 0 )
 			return;
 		
-		CItemCadillacPart c_item ;
+		CItemPoliciaPart c_item ;
 		
 		foreach( GameObject o in listHood)
 		{
@@ -892,7 +892,7 @@ public class CItemPolicia : CItemBase
 				continue;
 			}
 			
-			c_item = o.GetComponent<CItemCadillacPart>();
+			c_item = o.GetComponent<CItemPoliciaPart>();
 		
 			if( null != c_item )
 				GameObject.Destroy(c_item);
@@ -920,7 +920,7 @@ public class CItemPolicia : CItemBase
 			return;		
 		
 		
-		CItemCadillacPart c_item ;
+		CItemPoliciaPart c_item ;
 		
 		foreach( GameObject o in listTrunk)
 		{
@@ -929,7 +929,7 @@ public class CItemPolicia : CItemBase
 				continue;
 			}
 			
-			c_item = o.GetComponent<CItemCadillacPart>();
+			c_item = o.GetComponent<CItemPoliciaPart>();
 			
 			if( null != c_item )
 				GameObject.Destroy(c_item);
@@ -949,13 +949,13 @@ public class CItemPolicia : CItemBase
 	private void BreakArray( List<GameObject> _list )
 	{
 		
-		CItemCadillacPart c_item ;
+		CItemPoliciaPart c_item ;
 		
 		foreach( GameObject o in _list)
 		{
 			if( o.active )
 			{
-				c_item = o.GetComponent<CItemCadillacPart>();
+				c_item = o.GetComponent<CItemPoliciaPart>();
 				GameObject.Destroy(c_item);
 				
 				
