@@ -382,7 +382,7 @@ public class CTrashMenu2 : MonoBehaviour {
 			GameObject _txt = GameObject.Find("txtMsgBox");
 			if(_txt!= null){
 				TextMesh _tm = _txt.GetComponent<TextMesh>();
-				_tm.text =string.Empty;
+				_tm.text =msg_msg;
 			}
 			break;
 		case "select_level":		
@@ -761,13 +761,11 @@ public class CTrashMenu2 : MonoBehaviour {
 				case "btnRetry":
 					Application.LoadLevel(1);
 					break;
-				// Yes and No are passed in reverse: Yes sends false, No sends true, and
-				// onMessageBox acts on the "true" branch.
 				case "btnMsgYes":
-					onMessageBox(false);
+					onMessageBox(true);
 					break;
 				case "btnMsgNo":					
-					onMessageBox(true);
+					onMessageBox(false);
 					break;				
 				
 				case "btnSBack":				
