@@ -27,6 +27,7 @@ public class CMenuMain : MonoBehaviour
 			Vector3 v3 = transform.position;
 			Quaternion q = transform.rotation;
 			GameObject _trans = Instantiate(gObject, v3, q) as GameObject;			
+			_trans.name = "Player";
 			// Player data is attached at runtime rather than stored in the prefab.
 			_trans.AddComponent<CPlayerData>();                         
 		}
