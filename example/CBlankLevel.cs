@@ -60,7 +60,10 @@ public static class CBlankLevel
 		Resources.Put("Other/score", score);
 		foreach (string fx in new string[] { "FX/MagnetSparks", "FX/Explosion", "FX/freezeExplosion", "FX/cloudBurn", "FX/cloudBurnDark", "FX/Dust", "FX/Hit_Light", "FX/Destroy_Light", "FX/Hit_Dark", "FX/Destroy_Dark", "FX/taxiBody", "FX/taxiF", "FX/taxiB" })
 		{
-			Resources.Put(fx, new GameObject(fx));
+			GameObject go = new GameObject(fx);
+			// Clouds are taken by a press, so they can be hit.
+			if (fx.StartsWith("FX/cloud")) go.AddComponent<BoxCollider>().size = new Vector3(40, 40, 40);
+			Resources.Put(fx, go);
 		}
 		foreach (string pref in PrefabList.prefabList)
 		{

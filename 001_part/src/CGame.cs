@@ -642,7 +642,7 @@ public class CGame : MonoBehaviour {
 		
 		//--------------------
 		int i;
-		if (bGameLose)
+		if (!bGameLose)
 		{
 			for(i=0; i<10; i++)
 			{
@@ -1777,8 +1777,26 @@ public class CGame : MonoBehaviour {
 		}
 	}
 	
+	/// <summary>
+	/// A press on a smoke cloud takes it under control, so ProcessControl drags it and
+	/// ProcessSmoke can score it at the fan.
+	/// </summary>
 	bool TestSmokeDown()
 	{
+		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+		RaycastHit hit = new RaycastHit();
+		if (Physics.Raycast (ray, out hit, 3000.0f))
+		{
+			CSmoke s = hit.collider.gameObject.GetComponent<CSmoke>();
+			if (null != s)
+			{
+				currentSmoke = s;
+				currentSmoke.bControl = true;
+				vLastMousePos.x = Input.mousePosition.x;
+				vLastMousePos.y = Input.mousePosition.y;
+				return true;
+			}
+		}
 		return false;
 	}
 	
