@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -34,7 +35,8 @@ public static class CTestLevel
 	public static int Run(float seconds)
 	{
 		int level = -1;
-		for (float t = 0; t < seconds && level < 0; t += FRAME) level = Engine.Frame(FRAME);
+		int frames = (int)System.Math.Round(seconds / FRAME);
+		for (int i = 0; i < frames && level < 0; i++) level = Engine.Frame(FRAME);
 		return level;
 	}
 
@@ -114,5 +116,33 @@ public static class CTestLevel
 		CItemConfig c = new CItemConfig();
 		c.Init(config);
 		return game.RespItem(c, pos, false);
+	}
+
+	/// <summary>A private field of the game's code, read as the test's window into its state.</summary>
+	public static object Get(object o, string field)
+	{
+		return o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+	}
+
+	/// <summary>Hangs an item on the crane as CGame.NextItem does, in place of the one it picked.</summary>
+	public static GameObject Hang(CGame game, string config)
+	{
+		CConveyorItem conv = new CConveyorItem();
+		conv.Init(config);
+		GameObject go = game.RespItem(conv.config, new Vector3(0, 300, 0), true);
+		FieldInfo f = typeof(CGame).GetField("craneItem", BindingFlags.Instance | BindingFlags.NonPublic);
+		f.SetValue(game, go);
+		typeof(CGame).GetField("craneConvItem", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(game, conv);
+		return go;
+	}
+
+	/// <summary>A loose item made the flying one (as a drop makes it), hitting the target object.</summary>
+	public static CItemBase Smash(CGame game, string attacker, GameObject target, bool bFullPower)
+	{
+		CItem item = Spawn(game, attacker, target.transform.position).GetComponent<CItem>();
+		item.bPowerDamage = bFullPower;
+		game.flyItem = item;
+		item.gameObject.SendMessage("OnCollisionEnter", Hit(target));
+		return item;
 	}
 }
