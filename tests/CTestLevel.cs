@@ -15,9 +15,12 @@ public static class CTestLevel
 	{
 		Engine.Reset();
 		PrefabList.prefabDictionary.Clear();
-		string dir = Path.Combine(Path.GetTempPath(), "game-tests-" + System.Guid.NewGuid().ToString("N"));
-		Application.persistentDataPath = dir;
+		if (sDataDir != null && Directory.Exists(sDataDir)) Directory.Delete(sDataDir, true);
+		sDataDir = Path.Combine(Path.GetTempPath(), "game-tests-" + System.Guid.NewGuid().ToString("N"));
+		Application.persistentDataPath = sDataDir;
 	}
+
+	static string sDataDir;
 
 	/// <summary>The Player as the menu leaves it and the game level started, past its tutorial.</summary>
 	public static CGame OpenGame(int iLevel)
