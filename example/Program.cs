@@ -31,10 +31,12 @@ public static class CProgram
 			// later 120 pixels higher (a full-power drop).
 			if (!bTutorial && game.iDrop == 0 && i % 30 == 0) Input.PressMouse(0);
 			if (!bTutorial && game.iDrop == 0 && i % 30 == 15) Input.ReleaseMouse(0);
+			int iDrops = game.iDrop;
 			int iLoad = Engine.Frame(1.0f / 30);
+			if (game.iDrop > iDrops) Console.WriteLine("dropped " + game.flyItem.config.pref + " (full power: " + (game.flyItem.GetComponent<Rigidbody>().force.y < 0) + ")");
 			if (i % 30 == 0)
 			{
-				Console.WriteLine("HUD t=" + (i / 30) + "s score " + Hud("guiScore") + " time " + Hud("guiTimeLeft") + " cars " + Hud("guiCarLeft") + " drops " + game.iDrop);
+				Console.WriteLine("HUD t=" + (i / 30) + "s score " + Hud("guiScore") + " time " + Hud("guiTimeLeft") + " cars " + Hud("guiCarLeft") + " crane x " + (int)GameObject.Find("Magnet").transform.position.x);
 			}
 			if (iLoad >= 0)
 			{
