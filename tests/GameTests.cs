@@ -185,14 +185,14 @@ public class GameTests
 
 		// Lighter sets what it touches on fire; a burning item is released after 3 s.
 		GameObject burnable = new GameObject("burnable");
-		GameObject flame = CBlankLevel.Blank("Fire", burnable);
+		CBlankLevel.Blank("Fire", burnable);
 		Resources.Put("test/burnable", burnable);
 		PrefabList.prefabDictionary["test/burnable"] = burnable;
 		CItemConfig radiator = new CItemConfig();
 		radiator.Init("car_part_radiator");
 		radiator.pref = "test/burnable";
 		GameObject target = game.RespItem(radiator, new Vector3(300, 0, 0), true);
-		flame = CTestLevel.Child(target, "Fire");
+		GameObject flame = CTestLevel.Child(target, "Fire");
 		Assert.False(flame.active);
 		GameObject lighter = CTestLevel.Spawn(game, "freezeCan", new Vector3(300, 50, 0));
 		lighter.SendMessage("OnCollisionEnter", CTestLevel.Hit(target));
@@ -201,8 +201,9 @@ public class GameTests
 		Assert.True(target.active);
 
 		// Fire: a fiery part burns out on its own after 3 s.
-		GameObject burning = CTestLevel.Spawn(game, "test_fiery_derbis", new Vector3(-300, 0, 0));
-		GameObject part = CTestLevel.Child(burning, "burning") ?? GameObject.Find("fiery");
+		CTestLevel.Spawn(game, "test_fiery_derbis", new Vector3(-300, 0, 0));
+		// The fiery child is renamed "fiery" and let loose as its own item.
+		GameObject part = GameObject.Find("fiery");
 		CTestLevel.Run(0.5f);
 		Assert.False(target.active);
 		Assert.True(part.active);

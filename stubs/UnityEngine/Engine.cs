@@ -58,7 +58,6 @@ namespace UnityEngine
 				pendingDestroy.Clear();
 				foreach (Object o in list) o.DestroyNow();
 			}
-			behaviours.RemoveAll(b => b.bDestroyed);
 			int level = Application.requestedLevel;
 			if (level >= 0)
 			{
@@ -67,8 +66,8 @@ namespace UnityEngine
 				{
 					if (go.transform.parent == null && !go.bKeepOnLoad) go.DestroyNow();
 				}
-				behaviours.RemoveAll(b => b.bDestroyed);
 			}
+			behaviours.RemoveAll(b => b.bDestroyed);
 			return level;
 		}
 
