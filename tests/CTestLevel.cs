@@ -63,13 +63,22 @@ public static class CTestLevel
 		return Release(x, y);
 	}
 
-	/// <summary>A collision with another object, at that object's position, as the physics would deliver it.</summary>
-	public static Collision Hit(GameObject other)
+	/// <summary>
+	/// The collision that self receives when it touches the other object's collider, as the physics
+	/// delivers it: its gameObject holds the other side's Rigidbody (found up from the collider hit),
+	/// its contact names the two colliders that touched.
+	/// </summary>
+	public static Collision Hit(GameObject self, GameObject other)
 	{
 		Collision c = new Collision();
 		c.gameObject = other;
+		for (Transform t = other.transform; t != null; t = t.parent)
+		{
+			if (t.gameObject.rigidbody != null) { c.gameObject = t.gameObject; break; }
+		}
 		ContactPoint p = new ContactPoint();
 		p.point = other.transform.position;
+		p.thisCollider = self.GetComponent<Collider>();
 		p.otherCollider = other.GetComponent<Collider>();
 		c.contacts = new ContactPoint[] { p };
 		return c;
@@ -145,7 +154,7 @@ public static class CTestLevel
 		CItem item = Spawn(game, attacker, target.transform.position).GetComponent<CItem>();
 		item.bPowerDamage = bFullPower;
 		game.flyItem = item;
-		item.gameObject.SendMessage("OnCollisionEnter", Hit(target));
+		item.gameObject.SendMessage("OnCollisionEnter", Hit(item.gameObject, target));
 		return item;
 	}
 }

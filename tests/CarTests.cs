@@ -20,6 +20,14 @@ public class CarTests
 		CTestLevel.Prefab("prefPolicia", "Body", "Body/Body_dmg0", "Body/Body_dmg1", "Hood_dmg0", "Hood_dmg1", "Hood_dmg2",
 			"Hood", "Hood/CoverHood_dmg0", "Hood/CoverHood_dmg1");
 		CTestLevel.Child((GameObject)Resources.Load("prefPolicia"), "Body").AddComponent<Rigidbody>();
+		Hinged((GameObject)Resources.Load("prefPolicia"), "Hood");
+	}
+
+	/// <summary>A hinged group (hood, trunk, door) holds its own Rigidbody, as its HingeJoint needs.</summary>
+	static void Hinged(GameObject car, string name)
+	{
+		CTestLevel.Child(car, name).AddComponent<Rigidbody>();
+		CTestLevel.Child(car, name).AddComponent<HingeJoint>();
 	}
 
 	static void Kill(CGame game, GameObject part)
@@ -47,31 +55,24 @@ public class CarTests
 		{
 			CTestLevel.Child((GameObject)Resources.Load(car), "Body").AddComponent<Rigidbody>();
 		}
+		Hinged((GameObject)Resources.Load("prefCadillac"), "Hood");
 		CGame game = CTestLevel.OpenGame(5);
 		int iCars = game.iLeftCar;
 
-		// Taxi: a body hit shows the damaged body and sheds the doors; the next one breaks the car.
-		GameObject taxi = CTestLevel.Spawn(game, "car_taxi", new Vector3(0, 0, 0));
-		CTestLevel.Smash(game, "DozerBucket", CTestLevel.Child(taxi, "_Body"), false);
-		CTestLevel.Run(0.1f);
-		Assert.True(CTestLevel.Child(taxi, "Body_dmg2").active);
-		Assert.False(CTestLevel.Child(taxi, "Body").active);
-		Assert.Null(CTestLevel.Child(taxi, "_DoorBackLeft"));
-		Assert.NotNull(GameObject.Find("_DoorBackLeft").GetComponent<CItem>());
-		Kill(game, CTestLevel.Child(taxi, "_Body"));
-		Assert.False(taxi.active);
-		Assert.Equal(iCars - 1, game.iLeftCar);
-
-		// Cadillac: the hood's pool spent, its last model shows and the hood comes off.
+		// Cadillac: the hood's pool spent, its last model shows and the hood comes off; a hit on
+		// the loose hood no longer reaches the car.
 		GameObject caddy = CTestLevel.Spawn(game, "car_cadillac", new Vector3(0, 0, 0));
-		CTestLevel.Smash(game, "DozerBucket", CTestLevel.Child(caddy, "CoverHood_Demaje_1"), true);
+		GameObject cover = CTestLevel.Child(caddy, "CoverHood_Demaje_1");
+		CTestLevel.Smash(game, "DozerBucket", cover, true);
 		CTestLevel.Run(0.1f);
 		Assert.True(CTestLevel.Child(caddy, "Hood_Demaje_4").active);
 		Assert.Null(CTestLevel.Child(caddy, "Hood"));
 		Assert.NotNull(GameObject.Find("Hood").GetComponent<CItem>());
+		Kill(game, cover);
+		Assert.Equal(iCars, game.iLeftCar);
 		Kill(game, CTestLevel.Child(caddy, "Body_demaje_1"));
 		Assert.True(caddy == null);
-		Assert.Equal(iCars - 2, game.iLeftCar);
+		Assert.Equal(iCars - 1, game.iLeftCar);
 
 		// Hammer: the body's next stage shows, and a wheel with no model for it comes off.
 		GameObject hammer = CTestLevel.Spawn(game, "hammer", new Vector3(0, 0, 0));
@@ -82,17 +83,17 @@ public class CarTests
 		Assert.NotNull(GameObject.Find("Wheel_Left_Back_demaj_1").GetComponent<CItem>());
 		Kill(game, CTestLevel.Child(hammer, "Body_demaje_2"));
 		Assert.True(hammer == null);
-		Assert.Equal(iCars - 3, game.iLeftCar);
+		Assert.Equal(iCars - 2, game.iLeftCar);
 
 		// Truck: a cabin hit deforms the cabin and sheds the door; each back hit sheds a part;
-		// the back's end counts the car. The last car ends the level.
+		// the back's end counts the car.
 		GameObject truck = CTestLevel.Spawn(game, "car_trunk", new Vector3(0, 0, 0));
 		CTestLevel.Run(0.1f);
 		GameObject cabine = CTestLevel.Child(truck, "Cabine");
 		CItem dozer = CTestLevel.Spawn(game, "DozerBucket", new Vector3(0, 0, 0)).GetComponent<CItem>();
 		dozer.bPowerDamage = false;
 		game.flyItem = dozer;
-		Collision hit = CTestLevel.Hit(cabine);
+		Collision hit = CTestLevel.Hit(dozer.gameObject, cabine);
 		hit.contacts[0].otherCollider = CTestLevel.Child(truck, "Cabin_1").collider;
 		dozer.gameObject.SendMessage("OnCollisionEnter", hit);
 		Assert.True(CTestLevel.Child(truck, "Cabin_2").active);
@@ -100,12 +101,26 @@ public class CarTests
 		GameObject frame = CTestLevel.Child(truck, "Frame");
 		CTestLevel.Smash(game, "DozerBucket", frame, false);
 		Assert.True(CTestLevel.Child(truck, "Wheel_3") == null ^ CTestLevel.Child(truck, "Lock") == null);
-		game.iLeftCar = 1;
 		CTestLevel.Smash(game, "DozerBucket", frame, true);
-		Assert.False((bool)CTestLevel.Get(game, "bLevelEnd"));
 		Kill(game, frame);
+		Assert.Equal(iCars - 3, game.iLeftCar);
+
+		// Taxi: a body hit shows the damaged body and sheds the doors; the next one breaks the car.
+		// As the last car it ends the level, with its score counted.
+		GameObject taxi = CTestLevel.Spawn(game, "car_taxi", new Vector3(0, 0, 0));
+		CTestLevel.Smash(game, "DozerBucket", CTestLevel.Child(taxi, "_Body"), false);
+		CTestLevel.Run(0.1f);
+		Assert.True(CTestLevel.Child(taxi, "Body_dmg2").active);
+		Assert.False(CTestLevel.Child(taxi, "Body").active);
+		Assert.Null(CTestLevel.Child(taxi, "_DoorBackLeft"));
+		Assert.NotNull(GameObject.Find("_DoorBackLeft").GetComponent<CItem>());
+		game.iLeftCar = 1;
+		int iScore = CTestLevel.Player.currentLevel.iLevelScore;
+		Kill(game, CTestLevel.Child(taxi, "_Body"));
+		Assert.False(taxi.active);
 		Assert.Equal(0, game.iLeftCar);
 		Assert.True((bool)CTestLevel.Get(game, "bLevelEnd"));
+		Assert.Equal(iScore + 1020, CTestLevel.Player.currentLevel.iLevelScore);
 	}
 
 	[Fact]
@@ -124,7 +139,8 @@ public class CarTests
 
 		// The press then crushes the loose hood: the car must not take it.
 		int iCars = game.iLeftCar;
-		GameObject.Find("Press").SendMessage("OnCollisionEnter", CTestLevel.Hit(cover));
+		GameObject press = GameObject.Find("Press");
+		press.SendMessage("OnCollisionEnter", CTestLevel.Hit(press, cover));
 		CTestLevel.Run(0.1f);
 		Assert.Equal(iCars, game.iLeftCar);
 		Assert.True(car.active);

@@ -156,11 +156,11 @@ public class GameTests
 
 		// While hanging: the back planes and a first contact are forgiven, a second one is not.
 		GameObject hanging = CTestLevel.Hang(game, "car_part_axis");
-		hanging.SendMessage("OnCollisionEnter", CTestLevel.Hit(CBlankLevel.Blank("Plane_back", null)));
-		hanging.SendMessage("OnCollisionEnter", CTestLevel.Hit(jack));
-		hanging.SendMessage("OnCollisionEnter", CTestLevel.Hit(jack));
+		hanging.SendMessage("OnCollisionEnter", CTestLevel.Hit(hanging, CBlankLevel.Blank("Plane_back", null)));
+		hanging.SendMessage("OnCollisionEnter", CTestLevel.Hit(hanging, jack));
+		hanging.SendMessage("OnCollisionEnter", CTestLevel.Hit(hanging, jack));
 		Assert.False((bool)CTestLevel.Get(game, "bLevelEnd"));
-		hanging.SendMessage("OnCollisionEnter", CTestLevel.Hit(CBlankLevel.Blank("other", null)));
+		hanging.SendMessage("OnCollisionEnter", CTestLevel.Hit(hanging, CBlankLevel.Blank("other", null)));
 		Assert.True((bool)CTestLevel.Get(game, "bLevelEnd"));
 	}
 
@@ -177,7 +177,7 @@ public class GameTests
 		GameObject can = CTestLevel.Spawn(game, "car_part_can", new Vector3(0, 0, 0));
 		GameObject near = CTestLevel.Spawn(game, "car_part_radiator", new Vector3(50, 0, 0));
 		GameObject far = CTestLevel.Spawn(game, "car_part_axis", new Vector3(70, 0, 0));
-		can.SendMessage("OnCollisionEnter", CTestLevel.Hit(far));
+		can.SendMessage("OnCollisionEnter", CTestLevel.Hit(can, far));
 		Assert.False(can.active);
 		Assert.False(near.active);
 		Assert.True(far.active);
@@ -195,7 +195,7 @@ public class GameTests
 		GameObject flame = CTestLevel.Child(target, "Fire");
 		Assert.False(flame.active);
 		GameObject lighter = CTestLevel.Spawn(game, "freezeCan", new Vector3(300, 50, 0));
-		lighter.SendMessage("OnCollisionEnter", CTestLevel.Hit(target));
+		lighter.SendMessage("OnCollisionEnter", CTestLevel.Hit(lighter, target));
 		Assert.True(flame.active);
 		CTestLevel.Run(2.8f);
 		Assert.True(target.active);
@@ -450,7 +450,7 @@ public class GameTests
 		Assert.False(press.rigidbody.isKinematic);
 		GameObject radiator = CTestLevel.Spawn(game, "car_part_radiator", new Vector3(0, 0, 0));
 		CTestLevel.Smash(game, "car_part_oilfilters", radiator, true);
-		press.SendMessage("OnCollisionEnter", CTestLevel.Hit(radiator));
+		press.SendMessage("OnCollisionEnter", CTestLevel.Hit(press, radiator));
 		CTestLevel.Run(0.1f);
 		Assert.False(radiator.active);
 		Assert.Equal(485, Score);

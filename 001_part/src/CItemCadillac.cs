@@ -553,11 +553,13 @@ public class CItemCadillac : CItemBase
         // Unparenting before PushCarObject lets the door move apart from the car.
         goDoorLeft.transform.parent = null;
         Destroy(goDoorLeft.hingeJoint);
+        Destroy(goDoorLeft.GetComponent<CItemCadillacPart>());
         game.PushCarObject(goDoorLeft);
         goDoorLeft = null;
 
         goDoorRight.transform.parent = null;
         Destroy(goDoorRight.hingeJoint);
+        Destroy(goDoorRight.GetComponent<CItemCadillacPart>());
         game.PushCarObject(goDoorRight);
         goDoorRight = null;
 
@@ -583,6 +585,7 @@ public class CItemCadillac : CItemBase
 
         goHood.transform.parent = null;
         Destroy(goHood.hingeJoint);
+        Destroy(goHood.GetComponent<CItemCadillacPart>());
         game.PushCarObject(goHood);
 
         listHood.Clear();
@@ -605,6 +608,7 @@ public class CItemCadillac : CItemBase
 
         goTrunk.transform.parent = null;
         Destroy(goTrunk.hingeJoint);
+        Destroy(goTrunk.GetComponent<CItemCadillacPart>());
         game.PushCarObject(goTrunk);
 
         listTrunk.Clear();

@@ -861,6 +861,7 @@ public class CItemPolicia : CItemBase
 		{
 			o.transform.parent = null;
 			GameObject.Destroy( o.hingeJoint );
+			GameObject.Destroy( o.GetComponent<CItemPoliciaPart>() );
 			game.PushCarObject( o);
 		}
 		
@@ -905,6 +906,7 @@ public class CItemPolicia : CItemBase
 		goHood.transform.parent = null;
 			
 		GameObject.Destroy( goHood.hingeJoint );
+		GameObject.Destroy( goHood.GetComponent<CItemPoliciaPart>() );
 		game.PushCarObject( goHood);
 		
 		listHood.Clear();
@@ -940,6 +942,7 @@ public class CItemPolicia : CItemBase
 		
 		goTrunk.transform.parent = null;
 		GameObject.Destroy( goTrunk.hingeJoint );
+		GameObject.Destroy( goTrunk.GetComponent<CItemPoliciaPart>() );
 		game.PushCarObject( goTrunk);
 		
 		listTrunk.Clear();

@@ -1015,8 +1015,8 @@ public class CItemCar : CItemBase
 		if (bNeedBreak)
 		{
 			// Runs every frame while bNeedBreak stays set; nothing shown clears it.
-			BreakCar();
 			game.BreakItem(this);
+			BreakCar();
 		}
 	}
 
