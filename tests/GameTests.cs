@@ -170,6 +170,7 @@ public class GameTests
 		CTestLevel.Clean();
 		GameObject fiery = new GameObject("prefTestFieryDerbis");
 		CBlankLevel.Blank("burning", fiery).AddComponent<CItemFiery>();
+		CBlankLevel.Blank("plain", fiery);
 		Resources.Put("prefTestFieryDerbis", fiery);
 		CGame game = CTestLevel.OpenGame(5);
 
@@ -200,11 +201,18 @@ public class GameTests
 		CTestLevel.Run(2.8f);
 		Assert.True(target.active);
 
-		// Fire: a fiery part burns out on its own after 3 s.
-		CTestLevel.Spawn(game, "test_fiery_derbis", new Vector3(-300, 0, 0));
-		// The fiery child is renamed "fiery" and let loose as its own item.
-		GameObject part = GameObject.Find("fiery");
+		// Fire: an item breaks into debris whose burning piece comes before a plain one; its score
+		// counts, the plain piece becomes an item, and the burning one, renamed "fiery" and let
+		// loose as its own item, burns out on its own after 3 s.
+		CItemConfig burner = new CItemConfig();
+		burner.Init("car_part_radiator");
+		burner.debrisItem = "test_fiery_derbis";
+		int iScore = Score;
+		CTestLevel.Smash(game, "car_part_motorengine", game.RespItem(burner, new Vector3(-300, 0, 0), false), true);
 		CTestLevel.Run(0.5f);
+		Assert.Equal(iScore + 485, Score);
+		Assert.NotNull(GameObject.Find("plain").GetComponent<CItem>());
+		GameObject part = GameObject.Find("fiery");
 		Assert.False(target.active);
 		Assert.True(part.active);
 		CTestLevel.Run(3);
@@ -454,6 +462,14 @@ public class GameTests
 		CTestLevel.Run(0.1f);
 		Assert.False(radiator.active);
 		Assert.Equal(485, Score);
+
+		// With the sound on, the shutters close at the level's end with their sound.
+		Resources.Put("Sound/action/stvorki", click);
+		p.bSoundOff = false;
+		game.LevelLost();
+		CTestLevel.Run(1.1f);
+		CTestLevel.Tap(0, 0);
+		Assert.True(Shown("Sound:action/stvorki"));
 	}
 
 	[Fact]

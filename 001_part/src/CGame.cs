@@ -737,7 +737,7 @@ public class CGame : MonoBehaviour {
 		{
 			Debug.Log( "Anim dont found" );
 		}
-		PlaySound( "action/stvorki", Camera.mainCamera.transform.position );
+		PlaySoundAllway( "action/stvorki", Camera.mainCamera.transform.position );
 	}
 	
 	void ProcessLava()
@@ -1553,7 +1553,7 @@ public class CGame : MonoBehaviour {
 					else
 					{
 						CItem item;
-						for(int i=0; i<childCount; i++)
+						for(int i=childCount-1; i>=0; i--)
 						{
 							Transform child = go.transform.GetChild( i );
 							CItemFiery fiery = child.gameObject.GetComponent<CItemFiery>() as CItemFiery;
