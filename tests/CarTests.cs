@@ -26,8 +26,9 @@ public class CarTests
 	/// <summary>A hinged group (hood, trunk, door) holds its own Rigidbody, as its HingeJoint needs.</summary>
 	static void Hinged(GameObject car, string name)
 	{
-		CTestLevel.Child(car, name).AddComponent<Rigidbody>();
-		CTestLevel.Child(car, name).AddComponent<HingeJoint>();
+		GameObject group = CTestLevel.Child(car, name);
+		group.AddComponent<Rigidbody>();
+		group.AddComponent<HingeJoint>();
 	}
 
 	static void Kill(CGame game, GameObject part)
