@@ -49,7 +49,7 @@ public class CarTests
 		cadillac.AddRange(Stages("_Demaje_", 1, 3, "Hood/CoverHood", "Trunk/CoverTrunk"));
 		CTestLevel.Prefab("prefCadillac", cadillac.ToArray());
 		CTestLevel.Prefab("prefHammer", "Body", "Body/Body_demaje_1", "Body/Body_demaje_2", "Body/Body_demaje_3", "Body/Body_demaje_4",
-			"Hood_Demaje_1", "Hood_Demaje_2", "Wheel_Left_Back_demaj_1");
+			"Hood_Demaje_1", "Hood_Demaje_2", "Wheel_Left_Back_demaj_1", "CoverHood_Demaje_1");
 		CTestLevel.Prefab("prefTrunk", "Cabine", "Cabine/Cabin_1", "Cabine/Cabin_2", "Cabine/Cabin_3", "Cabine/Cabin_4", "Cabine/Door_1",
 			"Frame", "Frame/Wheel_3", "Frame/Lock", "Frame/Chassis");
 		foreach (string car in new string[] { "prefCadillac", "prefHammer" })
@@ -75,7 +75,8 @@ public class CarTests
 		Assert.True(caddy == null);
 		Assert.Equal(iCars - 1, game.iLeftCar);
 
-		// Hammer: the body's next stage shows, and a wheel with no model for it comes off.
+		// Hammer: the body's next stage shows, and a wheel with no model for it comes off; when
+		// it breaks, its hood model comes off too.
 		GameObject hammer = CTestLevel.Spawn(game, "hammer", new Vector3(0, 0, 0));
 		CTestLevel.Smash(game, "DozerBucket", CTestLevel.Child(hammer, "Body_demaje_1"), false);
 		CTestLevel.Run(0.1f);
@@ -84,6 +85,7 @@ public class CarTests
 		Assert.NotNull(GameObject.Find("Wheel_Left_Back_demaj_1").GetComponent<CItem>());
 		Kill(game, CTestLevel.Child(hammer, "Body_demaje_2"));
 		Assert.True(hammer == null);
+		Assert.NotNull(GameObject.Find("CoverHood_Demaje_1").GetComponent<CItem>());
 		Assert.Equal(iCars - 2, game.iLeftCar);
 
 		// Truck: a cabin hit deforms the cabin and sheds the door; each back hit sheds a part;
@@ -99,6 +101,12 @@ public class CarTests
 		dozer.gameObject.SendMessage("OnCollisionEnter", hit);
 		Assert.True(CTestLevel.Child(truck, "Cabin_2").active);
 		Assert.Null(CTestLevel.Child(truck, "Door_1"));
+		// Flying, its cabin takes its own damage (5) from what it hits.
+		CItemTrunkForward front = cabine.GetComponent<CItemTrunkForward>();
+		float fCabin = front.fHp;
+		game.flyItem = truck.GetComponent<CItemTrunk>();
+		cabine.SendMessage("OnCollisionEnter", CTestLevel.Hit(cabine, dozer.gameObject));
+		Assert.Equal(fCabin - 5, front.fHp);
 		GameObject frame = CTestLevel.Child(truck, "Frame");
 		CTestLevel.Smash(game, "DozerBucket", frame, false);
 		Assert.True(CTestLevel.Child(truck, "Wheel_3") == null ^ CTestLevel.Child(truck, "Lock") == null);
@@ -106,18 +114,38 @@ public class CarTests
 		Kill(game, frame);
 		Assert.Equal(iCars - 3, game.iLeftCar);
 
-		// Taxi: a body hit shows the damaged body and sheds the doors; the next one breaks the car.
-		// As the last car it ends the level, with its score counted.
+		// Taxi: hung on the crane, its body swings about the world z axis from 5 above it; one
+		// that nothing has hit yet is crushed by the press.
+		GameObject hung = CTestLevel.Hang(game, "car_taxi");
+		HingeJoint swing = CTestLevel.Child(hung, "_Body").GetComponent<HingeJoint>();
+		Assert.True(Vector3.Distance(new Vector3(0, 5, 0), swing.anchor) < 0.01f);
+		Assert.True(Vector3.Distance(new Vector3(0, 0, 1), swing.transform.rotation * swing.axis) < 0.01f);
+		GameObject crushed = CTestLevel.Spawn(game, "car_taxi", new Vector3(0, 0, 0));
+		GameObject press = GameObject.Find("Press");
+		press.SendMessage("OnCollisionEnter", CTestLevel.Hit(press, CTestLevel.Child(crushed, "_Body")));
+		CTestLevel.Run(0.1f);
+		Assert.Equal(iCars - 4, game.iLeftCar);
+
+		// Flying, a taxi takes its own damage (1) from what it hits. A body hit shows the damaged
+		// body and sheds the doors; the next one breaks the car. As the last car it ends the
+		// level, with its score counted.
 		GameObject taxi = CTestLevel.Spawn(game, "car_taxi", new Vector3(0, 0, 0));
-		CTestLevel.Smash(game, "DozerBucket", CTestLevel.Child(taxi, "_Body"), false);
+		CItemCar cab = taxi.GetComponent<CItemCar>();
+		game.flyItem = cab;
+		GameObject body = CTestLevel.Child(taxi, "_Body");
+		body.SendMessage("OnCollisionEnter", CTestLevel.Hit(body, CTestLevel.Spawn(game, "car_part_axis", new Vector3(0, 0, 0))));
+		CTestLevel.Run(0.1f);
+		Assert.Equal(14f, (float)CTestLevel.Get(cab, "fHp"));
+		GameObject door = CTestLevel.Child(taxi, "_DoorBackLeft");
+		CTestLevel.Smash(game, "DozerBucket", body, false);
 		CTestLevel.Run(0.1f);
 		Assert.True(CTestLevel.Child(taxi, "Body_dmg2").active);
 		Assert.False(CTestLevel.Child(taxi, "Body").active);
 		Assert.Null(CTestLevel.Child(taxi, "_DoorBackLeft"));
-		Assert.NotNull(GameObject.Find("_DoorBackLeft").GetComponent<CItem>());
+		Assert.NotNull(door.GetComponent<CItem>());
 		game.iLeftCar = 1;
 		int iScore = CTestLevel.Player.currentLevel.iLevelScore;
-		Kill(game, CTestLevel.Child(taxi, "_Body"));
+		Kill(game, body);
 		Assert.False(taxi.active);
 		Assert.Equal(0, game.iLeftCar);
 		Assert.True((bool)CTestLevel.Get(game, "bLevelEnd"));

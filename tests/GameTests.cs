@@ -449,7 +449,8 @@ public class GameTests
 		// Within the last frame's remainder of the fade (one frame is a sixth of the 0.2 s fade).
 		Assert.True(Vector3.Distance(start, Camera.main.transform.position) < 2);
 
-		// The press freezes once it has risen 10 over its lowest point, and crushes what it hits.
+		// The press freezes once it has risen 10 over its lowest point, and crushes what it hits,
+		// even an item nothing has hit yet.
 		GameObject press = GameObject.Find("Press");
 		press.transform.position = new Vector3(0, 11, 0);
 		CTestLevel.Run(0.1f);
@@ -457,7 +458,6 @@ public class GameTests
 		press.GetComponent<CPress>().StartPress();
 		Assert.False(press.rigidbody.isKinematic);
 		GameObject radiator = CTestLevel.Spawn(game, "car_part_radiator", new Vector3(0, 0, 0));
-		CTestLevel.Smash(game, "car_part_oilfilters", radiator, true);
 		press.SendMessage("OnCollisionEnter", CTestLevel.Hit(press, radiator));
 		CTestLevel.Run(0.1f);
 		Assert.False(radiator.active);

@@ -268,7 +268,7 @@ public class CItem : CItemBase
 
         // Repeat hits from the same source are ignored until another source hits, so a body
         // resting on this one does not keep draining it.
-        if (_from == itemLastDamage)
+        if (null != _from && _from == itemLastDamage)
         {
             return;
         }

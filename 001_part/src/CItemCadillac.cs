@@ -665,7 +665,7 @@ public class CItemCadillac : CItemBase
         // Repeated hits from the same source are ignored until a different source, itself
         // included, deals damage. The collision code applies self damage after each hit, which
         // resets this.
-        if (_from == itemLastDamage) { return; }
+        if (null != _from && _from == itemLastDamage) { return; }
 
         if (null != _from && _from != this)
         {

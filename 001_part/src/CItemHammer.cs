@@ -135,6 +135,10 @@ public class CItemHammer : CItemBase
 		{
 			BreakItem( listWheelFR );
 		}
+		if( bBreakHood )
+		{
+			BreakItem( listHood );
+		}
 		
 		if( bBreakDoorFL )
 		{
@@ -759,7 +763,7 @@ public class CItemHammer : CItemBase
 		
 		// The same source cannot hurt twice in a row, so multiple contacts from one impact count
 		// once; self damage also repeats only after another source.
-		if( _from==itemLastDamage ) return;
+		if( null != _from && _from==itemLastDamage ) return;
 
 		if( null != _from )
 		{     

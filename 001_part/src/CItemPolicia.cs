@@ -1008,7 +1008,7 @@ public class CItemPolicia : CItemBase
 
 		// The same source cannot damage twice in a row, so one impact reported by several
 		// colliders counts once.
-		if( _from == itemLastDamage)
+		if( null != _from && _from == itemLastDamage)
 		{
 			return;
 		}

@@ -70,8 +70,8 @@ public class CItemTrunkBack : CItemBase
 		// -1 acts as a sentinel that ignores all further damage.
 		if(fHp==-1)return;
 		// The same source hitting twice in a row is ignored. itemLastDamage is never assigned
-		// here, though, so only a null source is filtered.
-		if (_from == itemLastDamage)return;
+		// here, though, so no hit is filtered.
+		if ((null != _from)&&(_from == itemLastDamage))return;
 		if ((null != _from)&&(_from!=this))
 		{
 			fDamage*=	game.material.GetDamage(_from.idMaterial,idMaterial);

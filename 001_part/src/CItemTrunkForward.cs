@@ -211,7 +211,7 @@ public class CItemTrunkForward : CItemBase
 		if(fHp==-1)return;
 		// A repeat hit from the same source is dropped, so continuous contact with one object does
 		// not drain hp.
-		if (_from == itemLastDamage)return;
+		if ((null != _from)&&(_from == itemLastDamage))return;
 		if ((null != _from)&&(_from!=this))
 		{
 			fDamage*=	game.material.GetDamage(_from.idMaterial,idMaterial);
@@ -234,6 +234,7 @@ public class CItemTrunkForward : CItemBase
 				fNoseHp-=fDamage;
 			}
 		}
+		else fHp-=fDamage;
 		// Only the cabin pool breaks the truck. Nose hp is clamped at 0 and merely keeps the worst
 		// nose model.
 		if (fHp<=0f)

@@ -101,6 +101,8 @@ public class CItemTrunkHam : CItemBase
 			BreakItem(listWheelFL);
 		if(bBreakWheelFR)
 			BreakItem(listWheelFR);
+		if(bBreakHood)
+			BreakItem(listHood);
 		if(bBreakDoorFL)
 		{
 			BreakItem(listDoorFL);
@@ -600,7 +602,7 @@ public class CItemTrunkHam : CItemBase
 			return;
 		// Repeated hits from the same source are ignored until a different source deals damage, so
 		// one contact cannot drain hp every frame.
-		if(_from == itemLastDamage)
+		if(null != _from && _from == itemLastDamage)
 			return;
 		// Self damage is not scaled by the material table; hits from other items are multiplied by
 		// the factor for the pair of materials.

@@ -657,7 +657,7 @@ public class CItemCar : CItemBase
 		bConnected = true;
 		bPhysicProcess = false;
 
-		// Swings the body on the crane up to 15 degrees either way around the car's z axis.
+		// Swings the body on the crane up to 15 degrees either way around the world z axis.
 		HingeJoint hj = goBody.AddComponent<HingeJoint>();
 		hj.useLimits = true;
 
@@ -668,12 +668,12 @@ public class CItemCar : CItemBase
 		jl.maxBounce = 0;
 
 		hj.limits = jl;
-		// Axis and anchor are converted to world space while HingeJoint reads them in local space;
-		// near the identity transform they coincide.
-		hj.axis = transform.TransformDirection(new Vector3(0,0,1));
+		// HingeJoint reads axis and anchor in the body's local space, so the world z axis and the
+		// point 5 units above the body are turned into it.
+		hj.axis = goBody.transform.InverseTransformDirection(new Vector3(0,0,1));
 
 		Vector3 anchor = new Vector3(0, 5, 0);
-		anchor = transform.TransformPoint(anchor);
+		anchor = goBody.transform.InverseTransformDirection(anchor);
 		hj.anchor = anchor;
 
 		hj.connectedBody = goCrane.rigidbody;
@@ -759,7 +759,7 @@ public class CItemCar : CItemBase
 			return;
 		}
 
-		if (_from == itemLastDamage) { return; }
+		if (null != _from && _from == itemLastDamage) { return; }
 
 		if (null != _from && _from != this)
 		{
@@ -939,7 +939,7 @@ public class CItemCar : CItemBase
 
 		// Every counted hit also damages the car itself, from itself, so the material factor is
 		// skipped.
-		OnDamage(config.damage_self, this, gameObject,null);
+		OnDamage(config.damage_self, this, goBody,null);
 	}
 
 	void OnCollisionEnter(Collision _ci)

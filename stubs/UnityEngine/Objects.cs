@@ -306,8 +306,8 @@ namespace UnityEngine
 			foreach (Transform t in children.ToArray()) t.parent = null;
 		}
 
-		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
+		Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
+		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
 		Vector3 InverseTransformPoint(Vector3 p)
 		{
