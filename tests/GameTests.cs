@@ -75,15 +75,15 @@ public class GameTests
 		CTestLevel.Clean();
 		CGame game = CTestLevel.OpenGame(1);
 		Transform magnet = GameObject.Find("Magnet").transform;
-		Assert.Equal(280f, magnet.position.x, 1);
+		Assert.Equal(320f, magnet.position.x, 1);
 		Assert.Equal("prefCarTaxi", ((CConveyorItem)CTestLevel.Get(game, "craneConvItem")).config.pref);
 		CTestLevel.Run(1);
-		Assert.Equal(280f - 160f, magnet.position.x, 0);
-		CTestLevel.Run(2.3f);
+		Assert.Equal(320f - 160f, magnet.position.x, 0);
+		CTestLevel.Run(2.6f);
 		Assert.True(magnet.position.x > 200);
 		Assert.Equal(1, CTestLevel.Get(game, "iNextSpecialItem"));
 		// The hammer is scheduled at 15 s: the first wrap after it hangs the hammer.
-		CTestLevel.Run(13.0f);
+		CTestLevel.Run(14.0f);
 		Assert.Equal("prefHammer", ((CConveyorItem)CTestLevel.Get(game, "craneConvItem")).config.pref);
 		Assert.Equal(2, CTestLevel.Get(game, "iNextSpecialItem"));
 
@@ -212,6 +212,7 @@ public class GameTests
 		CTestLevel.Run(0.5f);
 		Assert.Equal(iScore + 485, Score);
 		Assert.NotNull(GameObject.Find("plain").GetComponent<CItem>());
+		Assert.Null(GameObject.Find("plain").transform.parent);
 		GameObject part = GameObject.Find("fiery");
 		Assert.False(target.active);
 		Assert.True(part.active);
@@ -391,6 +392,13 @@ public class GameTests
 		CGame paused = CTestLevel.OpenGame(5);
 		paused.gameObject.SendMessage("OnApplicationPause", true);
 		Assert.True(paused.bPause);
+
+		// On a landscape screen the pause button is scaled by the shorter side, as in portrait.
+		CTestLevel.Clean();
+		Screen.width = 960;
+		Screen.height = 640;
+		CTestLevel.OpenGame(5);
+		Assert.Equal(48f, GameObject.Find("btnPause").GetComponent<GUITexture>().pixelInset.width, 2);
 	}
 
 	[Fact]

@@ -146,11 +146,14 @@ public class CGame : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		// screenSize stays 0 in landscape, which makes gdx 0 and collapses the background and
-		// pause button to zero size.
+		// screenSize is the screen's shorter side.
 		if (Screen.height > Screen.width)
 		{
 			screenSize = Screen.width;
+		}
+		else
+		{
+			screenSize = Screen.height;
 		}
 		
 		guiFitSizeToScreen = GameObject.Find( "guiHud" );
@@ -158,8 +161,8 @@ public class CGame : MonoBehaviour {
 		
 		GUITexture guiBack = GameObject.Find("back").GetComponent<GUITexture>();
 		GUITexture guiSwitchPause = GameObject.Find("btnPause").GetComponent<GUITexture>();
-		// The background is scaled to 1.2 times the screen width, and the pause button is scaled
-		// by the same factor.
+		// The background is scaled to 1.2 times that side, and the pause button is scaled by the
+		// same factor.
 		float gdx = (screenSize / guiBack.pixelInset.width) * 1.2f;
 		float w = guiBack.pixelInset.width * gdx;
 		float h = guiBack.pixelInset.height * gdx;
@@ -1573,7 +1576,7 @@ public class CGame : MonoBehaviour {
 							item.PhysicRestart();
 							Items.Add( item );
 						}
-						transform.DetachChildren();
+						go.transform.DetachChildren();
 					}
 					
  					return go;

@@ -1768,11 +1768,11 @@ public class CLevelConfig
         }
             // базовые для всех уровней
         fCraneMinPos = -220f;
-        // This runs after every case, including default, so it overwrites the per-level bounds.
-        // The crane always ends up limited to -220..280, not the 320 written in each case. To give
-        // one level different travel limits, the value has to be set after this block, or this
-        // block has to be moved before the switch.
-        fCraneMaxPos = 280f;
+        // This runs after every case, including default, so it overwrites the per-level bounds
+        // with the same -220..320 that each case writes. To give one level different travel
+        // limits, the value has to be set after this block, or this block has to be moved before
+        // the switch.
+        fCraneMaxPos = 320f;
         // The item swing range is likewise forced to -140..140 for every level, whatever a case
         // assigned.
         fItemMoveMin = -140f;

@@ -81,6 +81,8 @@ namespace UnityEngine
 			Resources.assets.Clear();
 			Time.time = 0;
 			Time.timeScale = 1;
+			Screen.width = 640;
+			Screen.height = 960;
 			Input.mousePosition = new Vector3();
 			Input.EndFrame();
 			Input.keys.Clear();
