@@ -22,8 +22,10 @@ public class MenuTests
 		CTestLevel.Clean();
 		CTestMenu.Open();
 		CTestLevel.Run(3.5f);
+		// The logo is seen from its own camera.
+		Assert.Equal(-560f, Camera.main.transform.position.z, 2);
 		Assert.False(CTestMenu.Shown("btnNewGame"));
-		CTestLevel.Run(2.0f);
+		CTestLevel.Run(3.0f);
 		Assert.True(CTestMenu.Shown("btnNewGame"));
 		Assert.Equal(-500f, Camera.main.transform.position.z, 2);
 

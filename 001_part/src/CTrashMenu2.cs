@@ -154,12 +154,12 @@ public class CTrashMenu2 : MonoBehaviour {
 		}
 	//================ logo ====================
 		
-		goCameraLogo = GameObject.Find("CameraAutors");
+		goCameraLogo = GameObject.Find("CameraLogo");
 		goCameraLogo.active = false;
 		
 	//================ autors ====================
 		
-		goCameraAutors = GameObject.Find("CameraLogo");
+		goCameraAutors = GameObject.Find("CameraAutors");
 		goCameraAutors.active = false;
 	///=======================================
 		if(player.toMenu=="Autors"){
@@ -249,6 +249,7 @@ public class CTrashMenu2 : MonoBehaviour {
 				goCameraTo = goCameraTo2;
 				goCameraTo2 = null;
 				fBlendCamera = 0;
+				return;
 			}
 			// Setting up the target menu here resets fTime, so the idle sway in Update restarts
 			// from zero and the camera does not jump away from the pose it just reached.
