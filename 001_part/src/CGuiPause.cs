@@ -38,10 +38,10 @@ public class CGuiPause
         guiPauseLevel = GameObject.Find("guiPauseLevel");
 
         // The button's transform position is taken as a fraction of the screen, so Screen
-        // multiplies it into pixels; the inset's max gives the far edge.
-        pause_y_min = Screen.height * go.transform.position.y;
+        // multiplies it into pixels; the inset's min and max give the near and far edges.
+        pause_y_min = Screen.height * go.transform.position.y + go.guiTexture.pixelInset.yMin;
         pause_y_max = Screen.height * go.transform.position.y + go.guiTexture.pixelInset.yMax;
-        pause_x_min = Screen.width * go.transform.position.x;
+        pause_x_min = Screen.width * go.transform.position.x + go.guiTexture.pixelInset.xMin;
         pause_x_max = Screen.width * go.transform.position.x + go.guiTexture.pixelInset.xMax;
 
         AddButton("continue", "btnContinue", "continue1_1", "continue1_2");

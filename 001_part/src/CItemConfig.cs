@@ -48,9 +48,8 @@ public class CItemConfig {
 	/// </summary>
 	public int iDeformNum;
 	/// <summary>
-	/// The car_trunk_boss case does not assign this, so it keeps its previous value, false on a
-	/// fresh instance. The car_fragment case also skips it, along with bRandomRotate and
-	/// miss_score.
+	/// The car_fragment case does not assign this, so it keeps its previous value, false on a
+	/// fresh instance; it also skips bRandomRotate and miss_score.
 	/// </summary>
 	public bool bRestartPhysicOnDie;
 	public bool bRandomRotate;
@@ -1135,8 +1134,7 @@ public class CItemConfig {
 			damage_self =1;
 			fPhysicDropTime = 2;
 			fPhysicRestartTime = 2;
-			// Each vehicle restarts physics on death, except car_trunk_boss, which leaves the flag
-			// as it was.
+			// Each vehicle restarts physics on death.
 			bRestartPhysicOnDie = true;
 			bRandomRotate = false;
 			sFxContact = "FX/Dust";
@@ -1233,6 +1231,7 @@ public class CItemConfig {
 			damage_self =5;
 			fPhysicDropTime = 2;
 			fPhysicRestartTime = 2;
+			bRestartPhysicOnDie = true;
 			bRandomRotate = false;
 			sFxContact = "FX/Dust";
 			sFxDie = "FX/Explosion";

@@ -1083,7 +1083,7 @@ public class CItemPolicia : CItemBase
 		if( fHp <= 0f)
 		{	
 			bNeedbreakItems = true;
-			fHp = 0;
+			fHp = -1;
 			return;
 		} 
 	

@@ -82,7 +82,7 @@ public class CItemTrunkBack : CItemBase
 		BreakRandomItem();
 		if (fHp<=0)
 		{
-			fHp=0;
+			fHp=-1;
 			BreakItems();
 		}
 	}

@@ -351,8 +351,8 @@ public class CItemCar : CItemBase
 		}
 		else
 		{
-			limit.min = 0;
-			limit.max = -90;
+			limit.min = -90;
+			limit.max = 0;
 		}
 
 		// Covers hinge around the local x axis, doors around y.
@@ -433,8 +433,8 @@ public class CItemCar : CItemBase
 		}
 		else
 		{
-			limit.min = 0;
-			limit.max = -90;
+			limit.min = -90;
+			limit.max = 0;
 		}
 		
 
