@@ -329,7 +329,7 @@ public class CGame : MonoBehaviour {
 		if ((Screen.height == 1024) || (Screen.width == 1024))
 		{
 			vCameraStartPos.z	= -665;
-			vCameraStartPos.y	-= CGame.constTimeToLava;
+			vCameraStartPos.y	-= 10.0f;
 			Camera.mainCamera.transform.position	= vCameraStartPos;
 		}
 		else
@@ -837,7 +837,7 @@ public class CGame : MonoBehaviour {
 		
 		// Offsets are added to the recorded start position, never to the current one, so the
 		// camera cannot drift. At g = 1, x swings by up to 10 units, y by 0.5 and z by 3.
-		pos.x = vCameraStartPos.x + Mathf.Sin( Time.time * 20.0f ) * CGame.constTimeToLava * g;
+		pos.x = vCameraStartPos.x + Mathf.Sin( Time.time * 20.0f ) * 10.0f * g;
 		pos.y = vCameraStartPos.y + Mathf.Sin( Time.time * 5.0f ) * 0.5f * g;
 		pos.z = vCameraStartPos.z + Mathf.Sin( Time.time * 1.0f ) * 3 * g; 
 		
@@ -901,8 +901,8 @@ public class CGame : MonoBehaviour {
 	
 	/// <summary>
 	/// Smoke being dragged counts as collected once it is left of the fan (dx &gt; 0) and above it
-	/// (dy &lt; 0). Type 1 and 2 clouds add their score. Type 3 also decrements iLeftGreenCloud,
-	/// which is floored at 0.
+	/// (dy &lt; 0). White and black clouds add their score. A green one also decrements
+	/// iLeftGreenCloud, which is floored at 0.
 	/// </summary>
 	void ProcessSmoke()
 	{
@@ -923,15 +923,15 @@ public class CGame : MonoBehaviour {
 		{
 			switch( currentSmoke.iType )
 			{
-			case 1:
+			case CSmoke.TYPE_WHILE:
 				iTakeCloudWhile++;
 				AddScore( iScoreTakeCloudWhile, currentSmoke.transform.position );
 				break;
-			case 2:
+			case CSmoke.TYPE_BLACK:
 				iTakeCloudBlack++;
 				AddScore( iScoreTakeCloudBlack, currentSmoke.transform.position );
 				break;
-			case 3:
+			case CSmoke.TYPE_GREEN:
 				iTakeCloudGreen++;
 				iLeftGreenCloud--;
 				if (iLeftGreenCloud < 0)
@@ -2195,7 +2195,7 @@ public class CGame : MonoBehaviour {
 		{
 	  		// Wakes the physics of items within 100 units left or right of the break and above a
 	  		// point 10 units below it, so pieces resting on the broken item fall.
-	  		PhysicZoneRestart( vpos.x - 100, vpos.x + 100, vpos.y - CGame.constTimeToLava );
+	  		PhysicZoneRestart( vpos.x - 100, vpos.x + 100, vpos.y - 10 );
 	  	}
 	  	
 	    _item.Release();
@@ -2214,7 +2214,7 @@ public class CGame : MonoBehaviour {
 		
 	    switch( _type )
 	    {
-	    case 1:
+	    case CSmoke.TYPE_WHILE:
 	      if( r > LevelConfig.fChanceWhileCloud )
 	      {
 	        return;
@@ -2222,7 +2222,7 @@ public class CGame : MonoBehaviour {
 	      spref		= "FX/cloudBurn";
 	    break;
 	    
-	    case 2:
+	    case CSmoke.TYPE_BLACK:
 	      if( r > LevelConfig.fChanceBlackCloud )
 	      {
 	        return;
@@ -2263,7 +2263,7 @@ public class CGame : MonoBehaviour {
 			vtmp				= new Vector3();
 	   	Tremor();
 	   	PlayFx( "FX/Explosion", _pos );
-	   	PushSmoke( _pos, 2 );
+	   	PushSmoke( _pos, CSmoke.TYPE_BLACK );
 	   	foreach( CItemBase item in Items )
 	    {
 			if (null == item)
@@ -2485,15 +2485,15 @@ public class CGame : MonoBehaviour {
 	    Debug.Log( "damage " + iScore );
 	    GameObject go		= InstancePref( "Other/score", _pos, Quaternion.identity );
 		CScore s = go.AddComponent<CScore>();
-		s.Init( iScore, 1 );
+		s.Init( iScore, CScore.COLOR_RED );
 		go.name = "Score:" + iScore;
 	   	Scores.Add( s );
 	  }
 
 	  
 	  /// <summary>
-	  /// The second argument of CScore.Init selects the label style: 0 for score, 1 for damage, 2
-	  /// for fan power.
+	  /// The second argument of CScore.Init selects the label colour: green for score, red for damage,
+	  /// blue for fan power.
 	  /// </summary>
 	  public void PlayScore( int iScore, Vector3 _pos )
 	  {
@@ -2511,7 +2511,7 @@ public class CGame : MonoBehaviour {
 	    }
 	    GameObject go			= InstancePref( "Other/score", _pos, Quaternion.identity );
 		CScore s = go.AddComponent<CScore>();
-		s.Init( iScore, 0 );
+		s.Init( iScore, CScore.COLOR_GREEN );
 		go.name = "Score:" + iScore;
 		
 	   	Scores.Add( s );
@@ -2536,7 +2536,7 @@ public class CGame : MonoBehaviour {
 	    
 	    GameObject go			= InstancePref( "Other/score", _pos, Quaternion.identity );
 		CScore s = go.AddComponent<CScore>();
-		s.Init( iScore, 2 );
+		s.Init( iScore, CScore.COLOR_BLUE );
 		go.name = "VentilPower:" + iScore;
 		
 	   	Scores.Add( s );

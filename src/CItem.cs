@@ -286,7 +286,7 @@ public class CItem : CItemBase
             bNeedBreak = true;
             if (!bRespSmoke)
             {
-                CGame.me.PushSmoke(transform.position, 2);
+                CGame.me.PushSmoke(transform.position, CSmoke.TYPE_BLACK);
                 bRespSmoke = true;
             }
         }
@@ -404,7 +404,7 @@ public class CItem : CItemBase
             Release();
             bNeedKill = true;
             CGame.me.PlayFx(config.sFxDie, pos);
-            CGame.me.PushSmoke(pos, 1);
+            CGame.me.PushSmoke(pos, CSmoke.TYPE_WHILE);
         }
     }
 

@@ -24,7 +24,7 @@ public class CItemFiery : CItem
 			Release();
 			bNeedKill = true;
 			
-			CGame.me.PushSmoke( pos, 1 );
+			CGame.me.PushSmoke( pos, CSmoke.TYPE_WHILE );
 		}
 		else
 		{

@@ -22,9 +22,9 @@ public class CMaterialConfig
 		// iNum must equal the length of materials and of every damage row, since the table copies
 		// iNum by iNum entries.
 		iNum = 5; // 5 элементов
-		materials = new CMInfo [5];
+		materials = new CMInfo [iNum];
 		materials[0] = new CMInfo();
-		materials[0].damage = new float [5];
+		materials[0].damage = new float [iNum];
 		// Names are matched exactly by GetIDByName, so the spelling here is the lookup key.
 		materials[0].name = "papper";
 		// Each row falls off toward harder targets, e.g. wood deals 1.5 to paper but 0 to metal2.
@@ -34,7 +34,7 @@ public class CMaterialConfig
 		materials[0].damage[3] = 0f;
 		materials[0].damage[4] = 0f;
 		materials[1] = new CMInfo();
-		materials[1].damage = new float [5];
+		materials[1].damage = new float [iNum];
 		materials[1].name = "wood";
 		materials[1].damage[0] = 1.5f;
 		materials[1].damage[1] = 1f;
@@ -42,7 +42,7 @@ public class CMaterialConfig
 		materials[1].damage[3] = 0f;
 		materials[1].damage[4] = 0f;
 		materials[2] = new CMInfo();
-		materials[2].damage = new float [5];
+		materials[2].damage = new float [iNum];
 		materials[2].name = "metall1";
 		materials[2].damage[0] = 2f;
 		materials[2].damage[1] = 1.5f;
@@ -50,7 +50,7 @@ public class CMaterialConfig
 		materials[2].damage[3] = 0.5f;
 		materials[2].damage[4] = 0f;
 		materials[3] = new CMInfo();
-		materials[3].damage = new float [5];
+		materials[3].damage = new float [iNum];
 		materials[3].name = "metall2";
 		materials[3].damage[0] = 2.5f;
 		materials[3].damage[1] = 2f;
@@ -58,7 +58,7 @@ public class CMaterialConfig
 		materials[3].damage[3] = 1f;
 		materials[3].damage[4] = 0f;
 		materials[4] = new CMInfo();
-		materials[4].damage = new float [5];
+		materials[4].damage = new float [iNum];
 		materials[4].name = "stone";
 		materials[4].damage[0] = 3f;
 		materials[4].damage[1] = 2.5f;
