@@ -916,8 +916,8 @@ public class CGame : MonoBehaviour {
 			return;
 		}
 		
-		float dx = 1.0f * (goVentil.transform.position.x - currentSmoke.gameObject.transform.position.x);
-		float dy = 1.0f * (goVentil.transform.position.y - currentSmoke.gameObject.transform.position.y);
+		float dx = goVentil.transform.position.x - currentSmoke.gameObject.transform.position.x;
+		float dy = goVentil.transform.position.y - currentSmoke.gameObject.transform.position.y;
 		
 		if( (dx > 0) && (dy < 0) )
 		{
@@ -1508,7 +1508,7 @@ public class CGame : MonoBehaviour {
 				 return go;
 								
 			case "deform":
-				CItemDeform t = go.AddComponent<CItemDeform>() as CItemDeform;
+				CItemDeform t = go.AddComponent<CItemDeform>();
     		 	t.game = this;
      		 	t.Init( iconfig );
     		 	Items.Add( t );
@@ -1559,7 +1559,7 @@ public class CGame : MonoBehaviour {
 						for(int i=childCount-1; i>=0; i--)
 						{
 							Transform child = go.transform.GetChild( i );
-							CItemFiery fiery = child.gameObject.GetComponent<CItemFiery>() as CItemFiery;
+							CItemFiery fiery = child.gameObject.GetComponent<CItemFiery>();
 							if( null != fiery )
 							{
 								item = fiery;
@@ -1568,7 +1568,7 @@ public class CGame : MonoBehaviour {
 							}
 							else
 							{
-								item = child.gameObject.AddComponent<CItem>() as CItem;
+								item = child.gameObject.AddComponent<CItem>();
 							}
 							
 							item.game = this;
@@ -2019,7 +2019,7 @@ public class CGame : MonoBehaviour {
 		{
  			if (null != touchItem)
     		{
-      			CItemBase itemCrane = touchItem.GetComponent<CItemBase>() as CItemBase;
+      			CItemBase itemCrane = touchItem.GetComponent<CItemBase>();
 				// A vertical swipe of more than 60 pixels between press and release asks Drop for
 				// the stronger throw. The direction of the swipe does not matter.
 				float _dy = (Input.mousePosition.y - fYClickPos);
@@ -2241,7 +2241,7 @@ public class CGame : MonoBehaviour {
 	  
 	  public void PushCarObject( GameObject go )
 	  {
-		CItem item = go.AddComponent<CItem>() as CItem;
+		CItem item = go.AddComponent<CItem>();
 		item.game = this;
 		CItemConfig config = new CItemConfig();
 		config.Init( "car_fragment" );

@@ -86,7 +86,7 @@ public class CItemTrunkForward : CItemBase
 	void	SetCabine(float 	f)
 	{
 		if (listCabine.Count==0)return;
-		int n=(int)(((float)(listCabine.Count-1))*f);
+		int n=(int)((listCabine.Count-1)*f);
 		int nCounter=0;
 		iCabineState=n;
 		foreach (GameObject go in listCabine)
@@ -98,7 +98,7 @@ public class CItemTrunkForward : CItemBase
 	void	SetNose(float 	f)
 	{
 		if (listNose.Count==0)return;
-		int n=(int)(((float)(listNose.Count-1))*f);
+		int n=(int)((listNose.Count-1)*f);
 		int nCounter=0;
 		iNoseState=n;
 		foreach (GameObject go in listNose)

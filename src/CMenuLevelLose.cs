@@ -23,7 +23,7 @@ public class CMenuLevelLose : MonoBehaviour
 		GameObject go = GameObject.Find("Player");
 		// Expects the persistent Player object created by the main menu; running this scene alone
 		// finds none.
-		CPlayerData pd = (CPlayerData)go.GetComponent<CPlayerData>();
+		CPlayerData pd = go.GetComponent<CPlayerData>();
 		GameObject goText1 = GameObject.Find("txtScore");
 		GameObject goText2 = GameObject.Find("txtBestScore");
 		TextMesh txt;

@@ -32,7 +32,7 @@ public class CScore : MonoBehaviour
 	/// </summary>
 	public void Init(int _score, int _color)
 	{
-		mt = (TextMesh)gameObject.GetComponent<TextMesh>();
+		mt = gameObject.GetComponent<TextMesh>();
 		// Green scores show a dollar sign; others show the plain number.
 		if (_color == COLOR_GREEN) mt.text = "$" + _score +"";
 		else mt.text = "" + _score;

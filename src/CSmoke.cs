@@ -8,8 +8,8 @@ public class CSmoke : MonoBehaviour
 	public const int TYPE_GREEN = 3;
 	public int iType = TYPE_WHILE;
 	public Vector3 vMoveDir = new Vector3(0, 1, 0);
-	public float fUpSpeed = (float)100.0;
-	public float fLeftSpeed = (float)0.0;
+	public float fUpSpeed = 100.0f;
+	public float fLeftSpeed = 0.0f;
 	private float fUpLevel = 0.0f;
 	public bool bInTop = false;
 	public bool bNeedKill = false;
@@ -31,12 +31,12 @@ public class CSmoke : MonoBehaviour
 		Vector3 vPos = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);		
 		// Horizontal speed decays toward zero by 200 per second from either sign without
 		// overshooting.
-		if (fLeftSpeed > (float)0.0)
+		if (fLeftSpeed > 0.0f)
 		{
 			fLeftSpeed -= Time.smoothDeltaTime*200;
 			if (fLeftSpeed < 0f) fLeftSpeed = 0f;
 		}
-		else if (fLeftSpeed < (float)0.0)
+		else if (fLeftSpeed < 0.0f)
 		{
 			fLeftSpeed += Time.smoothDeltaTime*200;
 			if (fLeftSpeed > 0f) fLeftSpeed = 0f;
