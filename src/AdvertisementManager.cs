@@ -23,12 +23,12 @@ public static class AdvertisementManager {
         System.IntPtr objectCurrentActivity = AndroidJNI.GetStaticObjectField(classUnityPlayer, fieldCurrentActivity);
         System.IntPtr classAdvActivity = AndroidJNI.FindClass("com/welredex/Destructis/AdMobTestActivity");
         // "()V" means no arguments and a void return.
-        System.IntPtr methodShow = AndroidJNI.GetMethodID(classAdvActivity, "EnableAds", "()V");
+        System.IntPtr methodAds = AndroidJNI.GetMethodID(classAdvActivity, "EnableAds", "()V");
         // If the running activity is another class, nothing is called and IsAdvVisible keeps its
         // value.
         if (AndroidJNI.IsInstanceOf(objectCurrentActivity, classAdvActivity)) {
             jvalue[] jarr = new jvalue[1];
-            AndroidJNI.CallVoidMethod(objectCurrentActivity, methodShow, jarr);
+            AndroidJNI.CallVoidMethod(objectCurrentActivity, methodAds, jarr);
             IsAdvVisible = true;
         }
     }
@@ -42,10 +42,10 @@ public static class AdvertisementManager {
         System.IntPtr fieldCurrentActivity = AndroidJNI.GetStaticFieldID(classUnityPlayer, "currentActivity", "Landroid/app/Activity;");
         System.IntPtr objectCurrentActivity = AndroidJNI.GetStaticObjectField(classUnityPlayer, fieldCurrentActivity);
         System.IntPtr classAdvActivity = AndroidJNI.FindClass("com/welredex/Destructis/AdMobTestActivity");
-        System.IntPtr methodShow = AndroidJNI.GetMethodID(classAdvActivity, "DisableAds", "()V");
+        System.IntPtr methodAds = AndroidJNI.GetMethodID(classAdvActivity, "DisableAds", "()V");
         if (AndroidJNI.IsInstanceOf(objectCurrentActivity, classAdvActivity)) {
             jvalue[] jarr = new jvalue[1];
-            AndroidJNI.CallVoidMethod(objectCurrentActivity, methodShow, jarr);
+            AndroidJNI.CallVoidMethod(objectCurrentActivity, methodAds, jarr);
             IsAdvVisible = false;
         }
         
@@ -62,10 +62,10 @@ public static class AdvertisementManager {
         System.IntPtr fieldCurrentActivity = AndroidJNI.GetStaticFieldID(classUnityPlayer, "currentActivity", "Landroid/app/Activity;");
         System.IntPtr objectCurrentActivity = AndroidJNI.GetStaticObjectField(classUnityPlayer, fieldCurrentActivity);
         System.IntPtr classAdvActivity = AndroidJNI.FindClass("com/welredex/Destructis/AdMobTestActivity");
-        System.IntPtr methodShow = AndroidJNI.GetMethodID(classAdvActivity, "HideAdv", "()V");
+        System.IntPtr methodAds = AndroidJNI.GetMethodID(classAdvActivity, "HideAdv", "()V");
         if (AndroidJNI.IsInstanceOf(objectCurrentActivity, classAdvActivity)) {
             jvalue[] jarr = new jvalue[1];
-            AndroidJNI.CallVoidMethod(objectCurrentActivity, methodShow, jarr);
+            AndroidJNI.CallVoidMethod(objectCurrentActivity, methodAds, jarr);
             IsAdvVisible = false;
         }
         
@@ -77,11 +77,11 @@ public static class AdvertisementManager {
         System.IntPtr fieldCurrentActivity = AndroidJNI.GetStaticFieldID(classUnityPlayer, "currentActivity", "Landroid/app/Activity;");
         System.IntPtr objectCurrentActivity = AndroidJNI.GetStaticObjectField(classUnityPlayer, fieldCurrentActivity);
         System.IntPtr classAdvActivity = AndroidJNI.FindClass("com/welredex/Destructis/AdMobTestActivity");
-        System.IntPtr methodShow = AndroidJNI.GetMethodID(classAdvActivity, "ShowAdv", "()V");
+        System.IntPtr methodAds = AndroidJNI.GetMethodID(classAdvActivity, "ShowAdv", "()V");
         if (AndroidJNI.IsInstanceOf(objectCurrentActivity, classAdvActivity))
         {
             jvalue[] jarr = new jvalue[1];
-            AndroidJNI.CallVoidMethod(objectCurrentActivity, methodShow, jarr);
+            AndroidJNI.CallVoidMethod(objectCurrentActivity, methodAds, jarr);
             IsAdvVisible = true;
         }
         

@@ -1448,13 +1448,13 @@ public class CGame : MonoBehaviour {
 				 return go;
 			
 			case "car":
-				 CItemCar line = go.AddComponent<CItemCar>();
-		 		 line.game = this;
-		 		 line.Init( iconfig );
-		 		 Items.Add( line );
+				 CItemCar car = go.AddComponent<CItemCar>();
+		 		 car.game = this;
+		 		 car.Init( iconfig );
+		 		 Items.Add( car );
 				 if (bConnectToCrane)
 				 {
-					line.ConnectToCrane( goCrane );	 
+					car.ConnectToCrane( goCrane );	 
 				 }
 				 
 				 return go;
@@ -1547,11 +1547,11 @@ public class CGame : MonoBehaviour {
 					// CItemFiery are renamed and unparented rather than given a new CItem.
 					if (bConnectToCrane)
 					{
-						CItem find1 = go.AddComponent<CItem>();
-						find1.game = this;
-						find1.Init( iconfig );
-						Items.Add( find1 );
-						find1.ConnectToCrane( goCrane );
+						CItem item = go.AddComponent<CItem>();
+						item.game = this;
+						item.Init( iconfig );
+						Items.Add( item );
+						item.ConnectToCrane( goCrane );
 					}
 					else
 					{
@@ -2048,17 +2048,17 @@ public class CGame : MonoBehaviour {
 			Vector3 _vpos;
 			_vpos = new Vector3();
 			
-			CItemBase right = touchItem.GetComponent<CItemBase>();
-			GameObject goRight = right.GetCenterObject();
+			CItemBase itemTouch = touchItem.GetComponent<CItemBase>();
+			GameObject goCenter = itemTouch.GetCenterObject();
 			Vector3 vlen			= new Vector3();
 			// vlen is the offset from the item root to its center object. The clamp is applied to
 			// the center, and the root is then placed back by that offset.
-			vlen					= goRight.transform.position - touchItem.transform.position;
+			vlen					= goCenter.transform.position - touchItem.transform.position;
 			
 			
-			_vpos.x = goRight.transform.position.x;
-			_vpos.y = goRight.transform.position.y;
-			_vpos.z = goRight.transform.position.z;
+			_vpos.x = goCenter.transform.position.x;
+			_vpos.y = goCenter.transform.position.y;
+			_vpos.z = goCenter.transform.position.z;
 			
 			
 			

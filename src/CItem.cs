@@ -356,19 +356,19 @@ public class CItem : CItemBase
                     PlaySoundContact(_ci.contacts[0].point);
                 }
 
-                CItemBase damage = _ci.gameObject.GetComponent<CItemBase>();
-                if (damage != null)
+                CItemBase item = _ci.gameObject.GetComponent<CItemBase>();
+                if (item != null)
                 {
                     // Only the first hit after a full-power drop deals damage_max; later ones deal
                     // the normal damage.
                     if (bPowerDamage)
                     {
-                        damage.OnDamage(config.damage_max, this, _ci.gameObject, _ci.contacts[0].otherCollider);
+                        item.OnDamage(config.damage_max, this, _ci.gameObject, _ci.contacts[0].otherCollider);
                         bPowerDamage = false;
                     }
                     else
                     {
-                        damage.OnDamage(config.damage, this, _ci.gameObject, _ci.contacts[0].otherCollider);
+                        item.OnDamage(config.damage, this, _ci.gameObject, _ci.contacts[0].otherCollider);
                     }
                 }
 

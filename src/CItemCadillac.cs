@@ -411,9 +411,9 @@ public class CItemCadillac : CItemBase
         foreach (GameObject go in listParts)
         {
             if (null == go) { continue; }
-            CItemBase i = go.GetComponent<CItemBase>();
-            if (null == i) { continue; }
-            i.PhysicRestart();
+            CItemBase item = go.GetComponent<CItemBase>();
+            if (null == item) { continue; }
+            item.PhysicRestart();
         }
     }
 

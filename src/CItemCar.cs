@@ -112,9 +112,9 @@ public class CItemCar : CItemBase
 
 		// Includes this object itself, which is named "car" below so it falls into the empty case.
 		Transform[] listRoot = this.gameObject.GetComponentsInChildren<Transform>();
-		foreach (Transform ttt in listRoot)
+		foreach (Transform t in listRoot)
 		{
-			GameObject root = ttt.gameObject;
+			GameObject root = t.gameObject;
 
 			// Each slot array expects three models: index 0 intact, 1 and 2 damaged. A missing
 			// name leaves null, which the door and hood setup and DamageArray dereference.

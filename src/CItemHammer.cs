@@ -619,13 +619,13 @@ public class CItemHammer : CItemBase
 			}
 			
 			
-			CItemBase cible = go.GetComponent<CItemBase>();
-			if( null == cible  )
+			CItemBase item = go.GetComponent<CItemBase>();
+			if( null == item  )
 			{
 				continue;
 			}
 			
-			cible.PhysicRestart();
+			item.PhysicRestart();
 			
 		}	
 	}

@@ -18,18 +18,18 @@ public class CMenuMain : MonoBehaviour
 		// must not add a second.
 		if (GameObject.Find ("Player") == null) 
 		{
-			GameObject gObject = Resources.Load("prefPoint") as GameObject;
-			if (gObject == null) 
+			GameObject pref = Resources.Load("prefPoint") as GameObject;
+			if (pref == null) 
 			{
 				print ("prefPoint dot found");
 				return;
 			}
 			Vector3 v3 = transform.position;
 			Quaternion q = transform.rotation;
-			GameObject _trans = Instantiate(gObject, v3, q) as GameObject;			
-			_trans.name = "Player";
+			GameObject goPlayer = Instantiate(pref, v3, q) as GameObject;			
+			goPlayer.name = "Player";
 			// Player data is attached at runtime rather than stored in the prefab.
-			_trans.AddComponent<CPlayerData>();                         
+			goPlayer.AddComponent<CPlayerData>();                         
 		}
 		
 		goPlayGame = GameObject.Find("txtPlayGame");

@@ -61,8 +61,7 @@ public class CPlayerData : MonoBehaviour
 		else
 		{
 			// -1 marks no selected profile; Load then matches none since ids start at 0.
-			int currentProfile = -1;
-			w.Write(currentProfile);
+			w.Write(-1);
 		}
 		w.Write(bSoundOff);
 		w.Write(bMusicOff);
@@ -116,41 +115,41 @@ public class CPlayerData : MonoBehaviour
 		if (!File.Exists(sSaveName)) return;
 		FileStream fs = new FileStream(sSaveName, FileMode.Open, FileAccess.Read);
 		if (fs == null) return;
-		BinaryReader w = new BinaryReader(fs);
+		BinaryReader r = new BinaryReader(fs);
 		
-		int pc = w.ReadInt32();
-		int currentProfile = w.ReadInt32();
-		bSoundOff = w.ReadBoolean();
-		bMusicOff = w.ReadBoolean();
+		int pc = r.ReadInt32();
+		int iCurrentProfile = r.ReadInt32();
+		bSoundOff = r.ReadBoolean();
+		bMusicOff = r.ReadBoolean();
 		Profiles.Clear();
 		for (int i = 0; i < pc; i++)
 		{
 			CPlayerProfile pp = new CPlayerProfile();
 			Profiles.Add(pp);
-			pp.name = w.ReadString();
-			pp.iProfile = w.ReadInt32();
-			pp.iBestScore = w.ReadInt32();
-			pp.iTotalStar = w.ReadInt32();
-			pp.fTotalTime = (float)w.ReadDouble();
-			pp.ulTotalItems = w.ReadUInt64();
-			pp.ulTotalScore = w.ReadUInt64();
+			pp.name = r.ReadString();
+			pp.iProfile = r.ReadInt32();
+			pp.iBestScore = r.ReadInt32();
+			pp.iTotalStar = r.ReadInt32();
+			pp.fTotalTime = (float)r.ReadDouble();
+			pp.ulTotalItems = r.ReadUInt64();
+			pp.ulTotalScore = r.ReadUInt64();
 			// Totals are read to keep the stream aligned, then reset to zero.
 			pp.iTotalStar = 0;
 			pp.fTotalTime = 0;
 			pp.ulTotalItems = 0;
 			pp.ulTotalScore = 0;
 			
-			int cc = w.ReadInt32();
+			int cc = r.ReadInt32();
 			// Selection is restored by matching the saved id, not by list position.
-			if (pp.iProfile == currentProfile) this.currentProfile = pp;
+			if (pp.iProfile == iCurrentProfile) currentProfile = pp;
 			for (int ii = 0; ii < cc; ii++)
 			{
 				CPlayerChapter c = new CPlayerChapter();
 				pp.Chapters.Add(c);
-				c.iCompleteLevels = w.ReadInt32();
-				c.iBestScore = w.ReadInt32();
+				c.iCompleteLevels = r.ReadInt32();
+				c.iBestScore = r.ReadInt32();
 				
-				int lc = w.ReadInt32();
+				int lc = r.ReadInt32();
 				// Clear drops any default levels a new chapter may have made, so only saved levels
 				// remain.
 				c.Levels.Clear();
@@ -158,13 +157,13 @@ public class CPlayerData : MonoBehaviour
 				{
 					CPlayerLevel l = new CPlayerLevel();
 					c.Levels.Add(l);
-					l.iBestScore = w.ReadInt32();
-					l.iStar = w.ReadInt32();
+					l.iBestScore = r.ReadInt32();
+					l.iStar = r.ReadInt32();
 				}
 			}
 		}
 		
-		w.Close();
+		r.Close();
 		fs.Close();
 		
 	}
