@@ -322,8 +322,8 @@ public class CItemCadillac : CItemBase
         l.maxBounce = 0;
         h.limits = l;
         h.axis = new Vector3(0, 0, 1);
-        Vector3 v3a = new Vector3(30, 110, 0);
-        h.anchor = v3a;
+        Vector3 vAnchor = new Vector3(30, 110, 0);
+        h.anchor = vAnchor;
         h.connectedBody = goCrane.rigidbody;
     }
     /// <summary>

@@ -458,9 +458,9 @@ public class CItemPolicia : CItemBase
 		joint.axis  = new Vector3( 0,0,1 );
 			
 		
-		Vector3 dist = new Vector3( 30, 100, 0);
+		Vector3 vAnchor = new Vector3( 30, 100, 0);
 	
-		joint.anchor = dist;
+		joint.anchor = vAnchor;
 		
 		
 

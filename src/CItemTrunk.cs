@@ -119,9 +119,9 @@ public class CItemTrunk :CItemBase
 		limits.maxBounce=0;
 		joint.limits=limits;		
 		joint.axis=new Vector3(0f,0f,1f);
-		Vector3 axis=new Vector3(30.0f,110.0f,0f);
+		Vector3 vAnchor=new Vector3(30.0f,110.0f,0f);
 		
-		joint.anchor=axis;
+		joint.anchor=vAnchor;
 		joint.connectedBody=goCrane.rigidbody;
 	}
 	/// <summary>
