@@ -352,8 +352,8 @@ public class CTrashMenu2 : MonoBehaviour {
 			// With no current profile there is nothing to continue, so Continue is hidden after it
 			// has been added to the list.
 			if(player.currentProfile == null){
-				GameObject _obj11 = GameObject.Find("BtnContinue");
-				_obj11.active = false;
+				GameObject _obj = GameObject.Find("BtnContinue");
+				_obj.active = false;
 			}
 			break;
 		case "chapter":		
@@ -494,18 +494,18 @@ public class CTrashMenu2 : MonoBehaviour {
 	void SetupSettingButton()
 	{
 		
-		Material _material1 = (Material)Resources.Load("MainMenu/Materials/settings_on");
-		Material _material2 = (Material)Resources.Load("MainMenu/Materials/settings_off");
+		Material _materialOn = (Material)Resources.Load("MainMenu/Materials/settings_on");
+		Material _materialOff = (Material)Resources.Load("MainMenu/Materials/settings_off");
 		
 		if(player.bMusicOff){
-			btnSettingsMusic.renderer.material =  _material2;
+			btnSettingsMusic.renderer.material =  _materialOff;
 		}else{
-			btnSettingsMusic.renderer.material =  _material1;
+			btnSettingsMusic.renderer.material =  _materialOn;
 		}
 		if(player.bSoundOff){
-			btnSettingsSound.renderer.material =  _material2;
+			btnSettingsSound.renderer.material =  _materialOff;
 		}else{
-			btnSettingsSound.renderer.material =  _material1;
+			btnSettingsSound.renderer.material =  _materialOn;
 		}
 		
 		
@@ -536,8 +536,8 @@ public class CTrashMenu2 : MonoBehaviour {
 		// Level 0 is always open. Every later level opens only if the one before it is open and
 		// has at least one star, and the first locked level stops the chain.
 		player.currentChapter.Levels[0].bLock = false;
-		GameObject _lock2 = GameObject.Find("Lock0");
-		_lock2.active = false;
+		GameObject _lock0 = GameObject.Find("Lock0");
+		_lock0.active = false;
 		
 		for(int i=0; i<9;i++){
 			
