@@ -586,11 +586,9 @@ public class CItemCar : CItemBase
 
 
 
-	void DamageBody(float _hp)
+	void DamageBody(int iLevel)
 	{
 		// Levels come in already clamped to 0 to 2 by SetModelByHp.
-		int iLevel = (int)_hp;
-
 		DamageArray(iLevel, oBody);
 		DamageArray(iLevel, oWheelBack);
 		DamageArray(iLevel, oWheelForward);
@@ -620,10 +618,8 @@ public class CItemCar : CItemBase
 		goCenter = oBody[iLevel];
 	}
 
-	void DamageHood(float _hp)
+	void DamageHood(int iLevel)
 	{
-		int iLevel = (int)_hp;
-
 		if (iLevel > 0 && bPlayDamageF == false)
 		{
 			bPlayDamageF = true;
@@ -635,10 +631,8 @@ public class CItemCar : CItemBase
 
 	}
 
-	void DamageTrunk(float _hp)
+	void DamageTrunk(int iLevel)
 	{
-
-		int iLevel = (int)_hp;
 
 		if (iLevel > 0 && bPlayDamageB == false)
 		{
