@@ -477,9 +477,8 @@ public class CItemCadillac : CItemBase
 
     void UpdateForward()
     {
-        // This divides by fHpMaxTrunk, not fHpMaxHood; the two are always equal after Init.
         // Example: hood hp 25 of 50 gives f = 0.5.
-        float f = 1 - (fHpHood / fHpMaxTrunk);
+        float f = 1 - (fHpHood / fHpMaxHood);
 
         SetArrayDamage(f, listBumperForward);
         int i = SetArrayDamage(f, listForward);

@@ -98,9 +98,9 @@ public class CItemHammer : CItemBase
 				continue;
 			}
 			
-			CItemHammerPart hp = go.GetComponent<CItemHammerPart>();
+			CItemHammerPart part = go.GetComponent<CItemHammerPart>();
 			
-			DestroyObject(hp);
+			DestroyObject(part);
 			
 			go.transform.parent = null;
 			
@@ -349,8 +349,8 @@ public class CItemHammer : CItemBase
 			
 			if( go!=gameObject )
 			{
-				CItemHammerPart hp = go.AddComponent<CItemHammerPart>();
-				hp.rootItem = this;
+				CItemHammerPart part = go.AddComponent<CItemHammerPart>();
+				part.rootItem = this;
 			}
 
 			switch( go.name )

@@ -706,9 +706,7 @@ public class CItemPolicia : CItemBase
 	
 		private void UpdateForward()
 	{
-		// Divides by the trunk maximum; this matches the hood maximum because both are set to half
-		// of config.hp.
-		float fDamage = 1.0f - fHpHood / fHpMaxTrunk;
+		float fDamage = 1.0f - fHpHood / fHpMaxHood;
 		
 	
 		
