@@ -2230,8 +2230,7 @@ public class CGame : MonoBehaviour {
 	      spref		= "FX/cloudBurnDark";
 	    break;
 	    }
-	    Vector3 p = new Vector3( _pos.x, _pos.y, _pos.z );
-	    GameObject go = InstancePref( spref, p, Quaternion.identity );
+	    GameObject go = InstancePref( spref, _pos, Quaternion.identity );
 		CSmoke s = go.AddComponent<CSmoke>();
 		s.iType = _type;
 		go.name = "Smoke";
