@@ -733,15 +733,15 @@ public class CItemCar : CItemBase
 			return;
 		}
 
-		CCarDamage wtf = null;
+		CCarDamage last = null;
 		foreach (CCarDamage cd in damages)
 		{
-			wtf = cd;
+			last = cd;
 		}
 
-		if (wtf != null)
+		if (last != null)
 		{
-			_OnDamage(wtf.fDamage, wtf._from, wtf._to);
+			_OnDamage(last.fDamage, last._from, last._to);
 		}
 		damages.Clear();
 	}
