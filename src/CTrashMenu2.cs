@@ -42,7 +42,7 @@ public class CTrashMenu2 : MonoBehaviour {
 	CPlayerData player;
 	List<GameObject> listButtons = new List<GameObject>();
 	CGuiAchieve achieve;
-	bool bMainMenuOnThouch3 =false;
+	bool bLogoOnThouch =false;
 	bool bMainMenuOnThouch2 = false;
 	bool bMainMenuOnThouch = false;
 	//================ chapter ==========================
@@ -179,7 +179,7 @@ public class CTrashMenu2 : MonoBehaviour {
 			SetupMenu("logo");
 			// Without a tap, the logo moves to the main menu after four seconds; a tap during that
 			// time clears bMainMenuOnThouch2 first, so the coroutine does nothing.
-			StartCoroutine(WaitAndPrint(4.0F));
+			StartCoroutine(WaitAndShowMainMenu(4.0F));
 		}
 	//========================================
 		achieve = this.gameObject.AddComponent<CGuiAchieve>();	
@@ -198,7 +198,7 @@ public class CTrashMenu2 : MonoBehaviour {
 	/// <summary>
 	/// Called once after the logo shows; it moves on only if the logo is still waiting for a tap.
 	/// </summary>
-	IEnumerator WaitAndPrint(float waitTime) {
+	IEnumerator WaitAndShowMainMenu(float waitTime) {
 		yield return new WaitForSeconds(waitTime);
 		if(bMainMenuOnThouch2){
 			bMainMenuOnThouch2 =false;
@@ -439,7 +439,7 @@ public class CTrashMenu2 : MonoBehaviour {
 			HideGroup(goGroupLevels);
 			HideGroup(goGroupSetting);
 			currCamera = goCameraAutors;	
-			bMainMenuOnThouch3 =true;
+			bLogoOnThouch =true;
 			break;
 			
 		default:
@@ -695,8 +695,8 @@ public class CTrashMenu2 : MonoBehaviour {
 			goCredits.active = false;
 			greditsFon.active = false;
 		}
-		if(Input.GetMouseButtonDown(0)&&bMainMenuOnThouch3){
-			bMainMenuOnThouch3 =false;
+		if(Input.GetMouseButtonDown(0)&&bLogoOnThouch){
+			bLogoOnThouch =false;
 			StartPlayCamera(currentCamera, goCameraLogo, "logo");
 			PlayClick();
 			goCredits.active =false;
