@@ -637,10 +637,10 @@ public class CTrashMenu2 : MonoBehaviour {
 	GameObject RayTestMenu(Vector2 _v2)
 	{
 		Ray _ray = Camera.main.ScreenPointToRay(_v2);
-		RaycastHit _tr = new RaycastHit();
+		RaycastHit _hit = new RaycastHit();
 		// Only colliders within 3000 units are hit; GetButton adds them to every button.
-		if( Physics.Raycast(_ray,out _tr,3000)){
-			return _tr.collider.gameObject;	
+		if( Physics.Raycast(_ray,out _hit,3000)){
+			return _hit.collider.gameObject;	
 		}
 		return null;	
 	}
